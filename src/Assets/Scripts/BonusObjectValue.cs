@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BonusObjectValue : MonoBehaviour
+{
+	public float Value;
+	public bool displayValue;
+	
+	public virtual void  Main (){}
+}

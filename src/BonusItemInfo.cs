@@ -1,0 +1,11 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class  BonusItemInfo
+{
+	public GameObject @object;
+	
+	[HideInInspector]
+	public float valueOpacity;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class  PayoutInfo
+{
+	public int amount;
+	
+	public int ID;
+}
