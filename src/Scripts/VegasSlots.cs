@@ -345,8 +345,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 		 		GetComponent<AudioSource>().volume = audioInfo[0].audioVolume;
 		 		GetComponent<AudioSource>().PlayOneShot(audioInfo[0].audioClip);
 		 	}
-		 	userData.coins -= Deduction;
-		 	userData.fluxCoins = userData.coins;
+		 	userData.RemoveCoins((float)Deduction, false, betAmounts[currentBet]);
 		 	userData.AddExperience(betAmounts[currentBet]/10);
 		 	GenerateNewReels();
 		 	CalculatePayout();
@@ -494,7 +493,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 				}
 			}
 		}
-		if(iconInfo[tempInfo.ID].xTwo > 0) //Calculate win if the win identifyer gives a recognizable 2 of a kind amount and give local struct values for later use
+		if(tempInfo.amount == 2 && iconInfo[tempInfo.ID].xTwo > 0) //Calculate win if the win identifyer gives a recognizable 2 of a kind amount and give local struct values for later use
 			if(iconInfo[tempInfo.ID].iconType == IconInfo.IconType.Normal||iconInfo[tempInfo.ID].iconType == IconInfo.IconType.Wild) 
 			{
 				multiple = betAmounts[currentBet]/betAmounts[0];
@@ -938,7 +937,7 @@ public void IncreaseLines() //Increase amount of lines
 				 int pickIcon = new int();
 				 while(true) //Pick a random icon
 				 {
-					 pickIcon = UnityEngine.Random.Range(0,iconInfo.Length-1);
+					 pickIcon = UnityEngine.Random.Range(0,iconInfo.Length);
 					 float frequencyRange = ((int)iconInfo[pickIcon].frequency + 1f); //Get frequency
 					 float tempRandom = UnityEngine.Random.value; //Get value
 					 if((1 / frequencyRange) > tempRandom) break; //if point does not go out of frequecy range then break
@@ -994,7 +993,7 @@ public void IncreaseLines() //Increase amount of lines
 		var prevWinner = winner.Length-1;
 		winner[prevWinner].SetActive(true);
 	}
- void AddCoins(int amount, bool increment) //Add credits to player count
+ public void AddCoins(int amount, bool increment) //Add credits to player count
  {
 	 if(amount > winAmount[0])
 	 {
