@@ -88,7 +88,7 @@ public static class Commands
 			else if (state != "") screen.Append($"{g.name}:{state}\n");
 		}
 		var slots = Engine.Objects.Select(g => g.GetComponent<VegasSlots>()).FirstOrDefault(s => s);
-		if (slots) foreach (var row in Rows(slots)) screen.Append("row: " + string.Join(" ", row) + "\n");
+		if (slots && slots.reelInfo[0].reel.activeSelf) foreach (var row in Rows(slots)) screen.Append("row: " + string.Join(" ", row) + "\n");
 		screen.Append("labels: " + string.Join(" | ", GUI.labels.Select(l => l.Replace("\n", " "))) + "\n");
 		screen.Append($"camera x: {View().transform.position.x.ToString("0.##", CultureInfo.InvariantCulture)}\n");
 		return screen.ToString();

@@ -190,6 +190,7 @@ public static class Scenes
 		var slots = cam.AddComponent<VegasSlots>();
 		var bonusCam = Obj("BonusCamera", 0, 0, -10);
 		bonusCam.tag = "MainCamera";
+		bonusCam.AddComponent<AudioSource>();
 		slots.payoutOrder = payoutOrder;
 		slots.iconsPerReel = 12;
 		slots.iconsPerReelDifference = 3;

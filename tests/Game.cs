@@ -7,12 +7,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Starts the game as a player does, with a PlayerPrefs file of the tests' own and Random seeded.
-public abstract class Game
+public abstract class Game : IDisposable
 {
 	static readonly string prefs = Path.Combine(Path.GetTempPath(), "vegas-slots-tests.json");
+	readonly StringWriter errors = new StringWriter();
 
 	protected Game()
 	{
+		Console.SetError(errors);
 		Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
 		File.Delete(prefs);
 		UnityEngine.Random.InitState(7);
@@ -20,6 +22,9 @@ public abstract class Game
 		MegaBetCard.clickable = true;
 		Commands.Start();
 	}
+
+	// No script threw: the stand-in prints what a script throws, as Unity's console does.
+	public void Dispose() => Assert.Equal("", errors.ToString());
 
 	protected static string Do(params string[] lines) => string.Concat(lines.Select(Commands.Do));
 	protected static string Show() => Commands.Show();
@@ -45,7 +50,12 @@ public abstract class Game
 
 	protected static void SpinUntil(Func<bool> done)
 	{
-		for (int i = 0; i < 60 && !done(); i++) { Spin(); Commands.Wait(2); }
+		for (int i = 0; i < 60 && !done(); i++)
+		{
+			Spin();
+			Commands.Wait(0.1f);
+			if (!done()) Commands.Wait(2);
+		}
 		Assert.True(done());
 	}
 
