@@ -94,11 +94,11 @@ public static class Commands
 		return screen.ToString();
 	}
 
-	// The icons under the three visible rows of each reel, top row first.
+	// The icons under the three visible rows of each reel, top row first, as their sprites show them now.
 	public static string[][] Rows(VegasSlots slots) => Enumerable.Range(0, 3).Select(row => slots.reelInfo.Select(reel =>
 	{
 		float y = reel.slotOrder[0].size.y * (1 - row);
 		var slot = reel.slotOrder.OrderBy(s => Math.Abs(s.sprite.transform.position.y - y)).First();
-		return slots.iconInfo[slot.ID].Name;
+		return slot.sprite.GetComponent<SpriteRenderer>().sprite.name;
 	}).ToArray()).ToArray();
 }

@@ -170,7 +170,7 @@ public static class Scenes
 	static IconInfo Icon(string name, IconInfo.IconType type, IconInfo.Frequency frequency, float two = 0, float three = 0, float four = 0, float five = 0, bool animated = false) => new IconInfo
 	{
 		Name = name, sprite = new Sprite(name), iconType = type, frequency = frequency, xTwo = two, xThree = three, xFour = four, xFive = five,
-		spriteAnimation = animated ? new[] { new Sprite(name), new Sprite(name + " Glow") } : new Sprite[0], animatedFramesPerSecond = 0.2f,
+		spriteAnimation = animated ? new[] { new Sprite(name), new Sprite(name + "Lit") } : new Sprite[0], animatedFramesPerSecond = 0.2f,
 	};
 
 	static GameObject SlotButton(string name, float x, float y, float width = 1.1f, float height = 1)

@@ -75,7 +75,7 @@ public class RuleTests : Game
 		Do("wait 1.6");
 		Assert.True(Shown("WinStars"));
 		Slots.AddCoins(100, true);
-		Assert.False(new[] { "MegaWin", "HugeWin", "BigWin", "NiceWin", "WinStars" }.Any(Shown));
+		Assert.DoesNotContain(new[] { "MegaWin", "HugeWin", "BigWin", "NiceWin", "WinStars" }, Shown);
 	}
 
 	[Fact]

@@ -154,7 +154,7 @@ namespace UnityEngine
 	}
 
 	public class AudioClip : Object { }
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+	public enum AudioRolloffMode { Logarithmic, Linear }
 
 	public class AudioSource : Behaviour
 	{
@@ -170,7 +170,7 @@ namespace UnityEngine
 
 	public static class AudioListener { public static float volume = 1; }
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { MiddleLeft, MiddleCenter }
 
 	[Serializable]
 	public class GUIStyle

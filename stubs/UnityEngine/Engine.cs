@@ -236,7 +236,7 @@ namespace UnityEngine
 		public static int height => 720;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved }
 
 	public struct Touch
 	{
