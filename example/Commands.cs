@@ -22,8 +22,9 @@ public static class Commands
 		switch (words[0])
 		{
 			case "tap":
-				var target = Engine.Objects.LastOrDefault(g => g.name == string.Join(" ", words.Skip(1)));
-				if (!target) return "no " + string.Join(" ", words.Skip(1)) + " here\n";
+				var name = string.Join(" ", words.Skip(1));
+				var target = Engine.Objects.LastOrDefault(g => g.name == name);
+				if (!target) return "no " + name + " here\n";
 				Touch(TouchPhase.Began, View().WorldToScreenPoint(target.transform.position), true);
 				Engine.Frame();
 				Touch(null, Vector3.zero, false);

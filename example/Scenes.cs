@@ -57,12 +57,18 @@ public static class Scenes
 		return dialog;
 	}
 
-	static void BuildLobby()
+	static Camera MainCamera()
 	{
 		var cam = Obj("Main Camera", 0, 0, -10);
 		cam.tag = "MainCamera";
-		var camera = cam.AddComponent<Camera>();
 		cam.AddComponent<AudioSource>();
+		return cam.AddComponent<Camera>();
+	}
+
+	static void BuildLobby()
+	{
+		var camera = MainCamera();
+		var cam = camera.gameObject;
 		var bg = Obj("BG", 0, 0, 5);
 		Art(bg, "LobbyBG", 28, 10);
 		var bgTop = Obj("BGTop", 0, 4, 4);
@@ -183,10 +189,8 @@ public static class Scenes
 
 	static void BuildMachine(PayoutOrder payoutOrder)
 	{
-		var cam = Obj("Main Camera", 0, 0, -10);
-		cam.tag = "MainCamera";
-		var camera = cam.AddComponent<Camera>();
-		cam.AddComponent<AudioSource>();
+		var camera = MainCamera();
+		var cam = camera.gameObject;
 		var slots = cam.AddComponent<VegasSlots>();
 		var bonusCam = Obj("BonusCamera", 0, 0, -10);
 		bonusCam.tag = "MainCamera";

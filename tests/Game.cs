@@ -42,9 +42,14 @@ public abstract class Game : IDisposable
 	// Into the slot machine; the first tap in its scene, which the game handles twice, lands on no button.
 	protected static void Enter(int tile = 1) => Do("tap Machine" + tile, "wait 2.5", "tap Lines");
 
-	protected static void Spin(string button = "Spin")
+	protected static void Spin()
 	{
-		Do("tap " + button);
+		Do("tap Spin");
+		WaitForStop();
+	}
+
+	protected static void WaitForStop()
+	{
 		for (int i = 0; i < 300 && Slots.spinning; i++) Commands.Wait(0.1f);
 	}
 

@@ -79,10 +79,10 @@ public class MachineTests : Game
 		Enter();
 		Do("tap AutoSpin");
 		Assert.True(Slots.spinning);
-		for (int i = 0; i < 300 && Slots.spinning; i++) Commands.Wait(0.1f);
+		WaitForStop();
 		Do("wait 1.6");
 		Assert.True(Slots.spinning);
-		for (int i = 0; i < 300 && Slots.spinning; i++) Commands.Wait(0.1f);
+		WaitForStop();
 		Do("tap AutoSpin");
 		int experience = User.experience;
 		Do("wait 5");

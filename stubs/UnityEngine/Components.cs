@@ -49,7 +49,7 @@ namespace UnityEngine
 				var p = c.transform.position;
 				var half = Vector3.Scale(c.size, c.transform.lossyScale) / 2;
 				float distance = p.z - half.z - ray.origin.z;
-				if (Math.Abs(ray.origin.x - p.x) <= half.x && Math.Abs(ray.origin.y - p.y) <= half.y && distance >= 0 && distance <= maxDistance && distance < best)
+				if (Holds(c, c.size, ray.origin) && distance >= 0 && distance <= maxDistance && distance < best)
 				{
 					best = distance;
 					hitInfo = new RaycastHit { transform = c.transform, collider = c };
@@ -57,14 +57,21 @@ namespace UnityEngine
 			}
 			return hitInfo.collider is not null;
 		}
+
+		// Whether the box of this size, scaled and at the collider's position, holds the point in x and y.
+		internal static bool Holds(Component c, Vector3 size, Vector3 point)
+		{
+			var p = c.transform.position;
+			var half = Vector3.Scale(size, c.transform.lossyScale) / 2;
+			return Math.Abs(point.x - p.x) <= half.x && Math.Abs(point.y - p.y) <= half.y;
+		}
 	}
 
 	public static class Physics2D
 	{
 		// The front-most (lowest z) enabled box on an active object that holds the point.
 		public static Collider2D OverlapPoint(Vector2 point) => Engine.Objects.SelectMany(g => g.components).OfType<BoxCollider2D>()
-			.Where(c => c.enabled && Math.Abs(point.x - c.transform.position.x) <= c.size.x * c.transform.lossyScale.x / 2
-				&& Math.Abs(point.y - c.transform.position.y) <= c.size.y * c.transform.lossyScale.y / 2)
+			.Where(c => c.enabled && Physics.Holds(c, c.size, point))
 			.OrderBy(c => c.transform.position.z).FirstOrDefault();
 	}
 

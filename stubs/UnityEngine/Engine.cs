@@ -152,7 +152,7 @@ namespace UnityEngine
 			if (depth > 7) return;
 			foreach (var f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
-				if (f.Attributes.HasFlag(FieldAttributes.NotSerialized) || f.DeclaringType.Assembly == typeof(Engine).Assembly) continue;
+				if (f.IsDefined(typeof(NonSerializedAttribute)) || f.DeclaringType.Assembly == typeof(Engine).Assembly) continue;
 				var type = f.FieldType;
 				var v = f.GetValue(o);
 				if (v == null)
