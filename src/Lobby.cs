@@ -162,7 +162,7 @@ public class  Lobby : MonoBehaviour
 	{
 		int seconds = (59 - timeDeduction.Seconds);
 		int minutes = (59 - timeDeduction.Minutes);
-		int hours = (1 - timeDeduction.Hours);
+		int hours = (hoursBetweenCollection - 1 - timeDeduction.Hours);
 		
 		string timeStamp = ("0" + hours.ToString());
 		if (minutes < 10)

@@ -39,8 +39,7 @@ public abstract class Game : IDisposable
 		Commands.Start();
 	}
 
-	// Into the slot machine; the first tap in its scene, which the game handles twice, lands on no button.
-	protected static void Enter(int tile = 1) => Do("tap Machine" + tile, "wait 2.5", "tap Lines");
+	protected static void Enter(int tile = 1) => Do("tap Machine" + tile, "wait 2.5");
 
 	protected static void Spin()
 	{

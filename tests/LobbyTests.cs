@@ -38,6 +38,10 @@ public class LobbyTests : Game
 		Restart();
 		Assert.Contains("labels: Next bonus in  00 : 29 : ", Show());
 		Assert.False(Shown("Collect"));
+		// The countdown runs from the lobby's hoursBetweenCollection.
+		Camera.main.GetComponent<Lobby>().hoursBetweenCollection = 3;
+		Do("wait 0.1");
+		Assert.Contains("labels: Next bonus in  01 : 29 : ", Show());
 		PlayerPrefs.SetString("LastCollection", DateTime.Now.AddHours(-2).ToBinary().ToString());
 		Restart();
 		Assert.True(Shown("Collect"));

@@ -53,6 +53,7 @@ public class MachineTests : Game
 	public void BetStepsAndWraps()
 	{
 		Enter();
+		// The scene's first tap steps once, as every other.
 		Do("tap BetPlus");
 		Assert.Contains("Bet: \"200\"\nTotalBet: \"200\"", Show());
 		Do("tap BetMinus", "tap BetMinus");
@@ -115,6 +116,19 @@ public class MachineTests : Game
 		while (!Slots.spinning) Commands.Wait(0.1f);
 		Assert.Equal(coins, User.coins);
 		Assert.Contains($"FreeSpinCount: \"{count * (count - 2) - 1}\"", Show());
+		// A win between free spins can be staked; they wait while the double-up screen is open.
+		do { WaitForStop(); Commands.Wait(0.1f); } while (VegasSlots.winningAmountThis == 0);
+		Assert.True(Shown("FreeSpins"));
+		int win = VegasSlots.winningAmountThis;
+		string left = GameObject.Find("FreeSpinCount").GetComponent<TextMesh>().text;
+		Do("tap MegaBet", "wait 5");
+		Assert.False(Slots.spinning);
+		Assert.Equal(win, VegasSlots.winningAmountThis);
+		Assert.Contains($"FreeSpinCount: \"{left}\"", Show());
+		coins = User.coins;
+		Do("tap TakeWinnings", "wait 3.1");
+		Assert.Equal(coins + win, User.coins);
+		Assert.True(Slots.spinning);
 	}
 
 	[Fact]
@@ -138,6 +152,9 @@ public class MachineTests : Game
 		Assert.Equal(coins + (int)sum, User.coins);
 		Assert.Equal((int)sum, VegasSlots.winningAmountThis);
 		Assert.Contains($"TotalWin: \"{(int)sum}\"", Show());
+		// The amounts are shuffled so that every arrangement can come up.
+		var arrangements = Enumerable.Range(0, 60).Select(_ => { var v = new[] { 1, 2, 3 }; Slots.RandomArrangement(v); return string.Join(",", v); });
+		Assert.Equal(6, arrangements.Distinct().Count());
 	}
 
 	[Fact]

@@ -48,9 +48,12 @@ public class MegaBetTests : Game
 		int coins = User.coins;
 		Do("tap " + Card(true, true), "wait 2");
 		Assert.Equal(win * 4, VegasSlots.winningAmountThis);
+		string shown = Card(true, true);
 		Do("tap " + Card(false, false), "wait 2");
 		Assert.Equal(0, VegasSlots.winningAmountThis);
 		Assert.False(Shown("MegaBetScreen"));
 		Assert.Equal(coins, User.coins);
+		// A new card is hidden after a loss (with the tests' seed, not the one just shown).
+		Assert.NotEqual(shown, Card(true, true));
 	}
 }

@@ -121,7 +121,7 @@ private bool touching = false;
 		if(!inBonusGame) Click(Input.mousePosition);
 		if(inBonusGame&&picks>0) ClickBonus(Input.mousePosition);
 	}
-	if(Input.touchCount > 0&&!touching) if(Input.GetTouch(0).phase == TouchPhase.Began&&!touching) { touching = true; if(!inBonusGame) Click(Input.GetTouch(0).position); if(inBonusGame&&picks>0) ClickBonus(Input.GetTouch(0).position); }
+	if(Input.touchCount > 0&&!touching&&!Input.GetMouseButtonDown(0)) if(Input.GetTouch(0).phase == TouchPhase.Began&&!touching) { touching = true; if(!inBonusGame) Click(Input.GetTouch(0).position); if(inBonusGame&&picks>0) ClickBonus(Input.GetTouch(0).position); }
 	if(Input.touchCount == 3 || Input.touchCount == 4) { if(touching) touching = false; }
 		foreach(var g in bonusInfo.fadeObjects)
 	{
@@ -647,7 +647,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
  	autoSpinActive = false;
 	autoSpinTimer = 0;
  	if(!scatterObject.activeSelf) scatterObject.SetActive(true);
- 	if(!spinning && !inBonusGame) scatterTimer -= Time.deltaTime;
+ 	if(!spinning && !inBonusGame && !megaBetScreen.activeInHierarchy) scatterTimer -= Time.deltaTime;
  	if(spinning && scatterTimer!= 3f) scatterTimer = 3f;
  	if(scatterTimer < 0) 
  	{
@@ -661,7 +661,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
  {
  	int freeSpinAmount = 0;
  	if(!scatterObject.activeSelf) scatterObject.SetActive(true);
- 	if(!spinning && !inBonusGame) scatterTimer -= Time.deltaTime;
+ 	if(!spinning && !inBonusGame && !megaBetScreen.activeInHierarchy) scatterTimer -= Time.deltaTime;
  	if(spinning && scatterTimer!= 3f) scatterTimer = 3f;
  	if(scatterTimer < 0) 
  	{
@@ -711,7 +711,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
  public void RandomArrangement (int[] values) {
      for (int i = values.Length - 1; i > 0; i--) 
      {
-         int j = UnityEngine.Random.Range(0,i);
+         int j = UnityEngine.Random.Range(0,i+1);
          int k = values[i];
              values[i] = values[j];
              values[j] = k;

@@ -51,6 +51,7 @@ public class AnimationController : MonoBehaviour
 			loseSound.SetActive(true);
 			vegasSlots.UpdateText();
 			megaBetScreen.SetActive(false);
+			takeWinnings.CallInStart();
 			
 		}
 		else // we won
