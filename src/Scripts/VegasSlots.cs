@@ -411,7 +411,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 			if(j == 4 && bonusIconsInLine >= 3) { tempBonusState = bonusIconsInLine; linesInfo.lineInfo[i].winner = true;}
 		}
 		PayoutInfo tempInfo = new PayoutInfo(); //Create a local struct with identifying icon and consecutive amount information
-		if(payoutOrder == 0)
+		if(payoutOrder == PayoutOrder.fromLeft)
 		{
 			if(iconInfo[faceIcons[linesInfo.lineInfo[i].lineNumbers[0]]].iconType != IconInfo.IconType.Wild) tempInfo.ID = faceIcons[linesInfo.lineInfo[i].lineNumbers[0]]; //Detect what is the first reel, making sure its not a wild card, save it as a possible identifyer
 				if(iconInfo[faceIcons[linesInfo.lineInfo[i].lineNumbers[0]]].iconType == IconInfo.IconType.Wild) //Check first reel for wild card
@@ -444,7 +444,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 			for(int j = 0; j < 5; j++) //Go through all reels for consecutive icons
 			{
 				tempInfo.amount++;
-				if(payoutOrder == 0&&j < 4&&tempInfo.ID != faceIcons[linesInfo.lineInfo[i].lineNumbers[j+1]] && iconInfo[faceIcons[linesInfo.lineInfo[i].lineNumbers[j+1]]].iconType != IconInfo.IconType.Wild) 
+				if(payoutOrder == PayoutOrder.fromLeft&&j < 4&&tempInfo.ID != faceIcons[linesInfo.lineInfo[i].lineNumbers[j+1]] && iconInfo[faceIcons[linesInfo.lineInfo[i].lineNumbers[j+1]]].iconType != IconInfo.IconType.Wild) 
 				{
 					//If a icon is not consecutive stop the check
 					j = 4;
@@ -500,7 +500,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 				linesInfo.lineInfo[i].winningValue = iconInfo[tempInfo.ID].xTwo*multiple;
 				linesInfo.lineInfo[i].winner = true;
 				linesInfo.lineInfo[i].winningIconIDs = new int[2];
-				if(payoutOrder == 0)
+				if(payoutOrder == PayoutOrder.fromLeft)
 				{
 					linesInfo.lineInfo[i].winningIconIDs[0] = (int)linesInfo.lineInfo[i].LineNumbers.firstReel;
 					linesInfo.lineInfo[i].winningIconIDs[1] = (int)linesInfo.lineInfo[i].LineNumbers.secondReel;
@@ -519,7 +519,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 				linesInfo.lineInfo[i].winningValue = iconInfo[tempInfo.ID].xThree*multiple;
 				linesInfo.lineInfo[i].winner = true;
 				linesInfo.lineInfo[i].winningIconIDs = new int[3];
-				if(payoutOrder == 0)
+				if(payoutOrder == PayoutOrder.fromLeft)
 				{
 					linesInfo.lineInfo[i].winningIconIDs[0] = (int)linesInfo.lineInfo[i].LineNumbers.firstReel;
 					linesInfo.lineInfo[i].winningIconIDs[1] = (int)linesInfo.lineInfo[i].LineNumbers.secondReel;
@@ -541,7 +541,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 				linesInfo.lineInfo[i].winningValue = iconInfo[tempInfo.ID].xFour*multiple;
 				linesInfo.lineInfo[i].winner = true;
 				linesInfo.lineInfo[i].winningIconIDs = new int[4];
-				if(payoutOrder == 0)
+				if(payoutOrder == PayoutOrder.fromLeft)
 				{
 					linesInfo.lineInfo[i].winningIconIDs[0] = (int)linesInfo.lineInfo[i].LineNumbers.firstReel;
 					linesInfo.lineInfo[i].winningIconIDs[1] = (int)linesInfo.lineInfo[i].LineNumbers.secondReel;
@@ -565,7 +565,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 				linesInfo.lineInfo[i].winningValue = iconInfo[tempInfo.ID].xFive*multiple;
 				linesInfo.lineInfo[i].winner = true;
 				linesInfo.lineInfo[i].winningIconIDs = new int[5];
-				if(payoutOrder == 0)
+				if(payoutOrder == PayoutOrder.fromLeft)
 				{
 					linesInfo.lineInfo[i].winningIconIDs[0] = (int)linesInfo.lineInfo[i].LineNumbers.firstReel;
 					linesInfo.lineInfo[i].winningIconIDs[1] = (int)linesInfo.lineInfo[i].LineNumbers.secondReel;
@@ -602,7 +602,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 			{
 			 	for(int j = 0; j < i.winningIconIDs.Length; j++)
 			 	{
-					if(payoutOrder == 0)reelInfo[j].slotOrder[reelInfo[j].slotOrder.Length-1 - i.winningIconIDs[j]].canAnimate = true; 
+					if(payoutOrder == PayoutOrder.fromLeft)reelInfo[j].slotOrder[reelInfo[j].slotOrder.Length-1 - i.winningIconIDs[j]].canAnimate = true; 
 					if(payoutOrder == PayoutOrder.fromRight)reelInfo[4-j].slotOrder[reelInfo[4-j].slotOrder.Length-1 - i.winningIconIDs[j]].canAnimate = true; 
 			 	}
 				i.winningIconIDs = new int[0];
