@@ -113,7 +113,7 @@ public class  Lobby : MonoBehaviour
 					lastCollection = lastCollectionDT.ToBinary();
 					PlayerPrefs.SetString("LastCollection", lastCollection.ToString());
 					PlayerPrefs.Save();
-					userData.GetComponent<UserData>().AddCoins((float)collectionAmount, false, 0);
+					userData.GetComponent<UserData>().AddCoins(collectionAmount, false, 0);
 					collectChild.SetActive(false);
 					timerChild.SetActive(true);
 				}

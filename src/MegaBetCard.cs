@@ -34,9 +34,9 @@ public class MegaBetCard : MonoBehaviour
 
 	public virtual void Start()
 	{
-		textWin = (Text)winningsText.GetComponent(typeof(Text));
-		textDouble = (Text)doubleText.GetComponent(typeof(Text));
-		textFour = (Text)fourXText.GetComponent(typeof(Text));
+		textWin = winningsText.GetComponent<Text>();
+		textDouble = doubleText.GetComponent<Text>();
+		textFour = fourXText.GetComponent<Text>();
 	}
 	
 	public virtual void Update()

@@ -23,6 +23,6 @@ public class  OpenInApp : MonoBehaviour
 	public virtual void Clicked()
 	{
         inAppDialog.SetActive(true);
-		transform.parent.transform.parent.transform.parent.gameObject.SetActive(false);
+		transform.parent.parent.parent.gameObject.SetActive(false);
 	}
 }

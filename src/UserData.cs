@@ -77,7 +77,7 @@ public class  UserData : MonoBehaviour
 		fluxCoins = coins;
 		lastDividend = experience - lastLevelExperience;
 		expDividend = experienceToLevel - lastLevelExperience;
-		float factor = (float)(lastDividend / expDividend * 1);
+		float factor = lastDividend / expDividend;
 		Vector3 expBarScale = expBar.transform.localScale;
 		expBarScale.x = factor;
 		expBar.transform.localScale = expBarScale;
@@ -188,7 +188,7 @@ public class  UserData : MonoBehaviour
 		UpdateUserInfo();
 		lastDividend = experience - lastLevelExperience;
 		expDividend = experienceToLevel - lastLevelExperience;
-		float factor = (float)(lastDividend / expDividend * 1);
+		float factor = lastDividend / expDividend;
 		Vector3 expBarScale = expBar.transform.localScale;
 		expBarScale.x = factor; 
 		expBar.transform.localScale = expBarScale;

@@ -345,7 +345,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 		 		GetComponent<AudioSource>().volume = audioInfo[0].audioVolume;
 		 		GetComponent<AudioSource>().PlayOneShot(audioInfo[0].audioClip);
 		 	}
-		 	userData.RemoveCoins((float)Deduction, false, betAmounts[currentBet]);
+		 	userData.RemoveCoins(Deduction, false, betAmounts[currentBet]);
 		 	userData.AddExperience(betAmounts[currentBet]/10);
 		 	GenerateNewReels();
 		 	CalculatePayout();
@@ -852,9 +852,9 @@ public void IncreaseLines() //Increase amount of lines
  }
  public void LineVisuals(int ID)
  {
-	 ((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition + new Vector3(0.5f,0,-0.5f));
-	 ((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[0]]);
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition + new Vector3(0.5f,0,-0.5f));
+	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[0]]);
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 	Transform previousTransform = null;
 	previousTransform = linesInfo.lineInfo[ID].lineParent.transform;
 	for(int j = 0; j < 5; j++)
@@ -862,26 +862,26 @@ public void IncreaseLines() //Increase amount of lines
 		Transform tempTransform = null;
 		tempTransform = linesInfo.lineInfo[ID].lineParent.transform.GetChild(j);
 		tempTransform.GetComponent<Renderer>().material = previousTransform.gameObject.GetComponent<Renderer>().sharedMaterial;
-		 ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]]);
-		 ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+		 tempTransform.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]]);
+		 tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		 if(j < 4) 
 		 {
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[j+1]]);
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			  tempTransform.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[j+1]]);
+			  tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		 }
 		 else
 		 {
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]] + new Vector3(1,0,0));
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			  tempTransform.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]] + new Vector3(1,0,0));
+			  tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		 }
 		 previousTransform = tempTransform;
 	 }
  }
  public void ReverseLineVisuals(int ID)
  {
-	 ((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition - new Vector3(0.5f,0,0.5f));
-	 ((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[4]]);
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition - new Vector3(0.5f,0,0.5f));
+	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[4]]);
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 	Transform previousTransform = null;
 	previousTransform = linesInfo.lineInfo[ID].lineParent.transform;
 	for(int j = 4; j > -1; j--)
@@ -889,17 +889,17 @@ public void IncreaseLines() //Increase amount of lines
 		Transform tempTransform = null;
 		tempTransform = linesInfo.lineInfo[ID].lineParent.transform.GetChild(j);
 		tempTransform.GetComponent<Renderer>().sharedMaterial = previousTransform.GetComponent<Renderer>().sharedMaterial;
-		 ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]]);
-		 ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+		 tempTransform.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]]);
+		 tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		 if(j > 0) 
 		 {
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[j-1]]);
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			  tempTransform.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[j-1]]);
+			  tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		 }
 		 else
 		 {
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetPosition(1,  linePositions[linesInfo.lineInfo[ID].lineNumbers[j]] - new Vector3(5,0,0));
-			  ((LineRenderer)tempTransform.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			  tempTransform.GetComponent<LineRenderer>().SetPosition(1,  linePositions[linesInfo.lineInfo[ID].lineNumbers[j]] - new Vector3(5,0,0));
+			  tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		 }
 		 previousTransform = tempTransform;
 	 }
@@ -1019,12 +1019,12 @@ public void IncreaseLines() //Increase amount of lines
 	 {
 	 	foreach(GameObject i in winner) i.SetActive(false);
 	 }
-	 if(userData) userData.AddCoins((float)amount, increment, betAmounts[currentBet]); //Add credits to game data script
+	 if(userData) userData.AddCoins(amount, increment, betAmounts[currentBet]); //Add credits to game data script
 	 totalPayout += amount; //Add credits to this payout
  }
  void RemoveCoins() //Remove credits from player count
  {
-	 if(userData) userData.RemoveCoins((float)winningAmountThis, false, betAmounts[currentBet]); //Remove credits from game data script
+	 if(userData) userData.RemoveCoins(winningAmountThis, false, betAmounts[currentBet]); //Remove credits from game data script
 	 totalPayout -= winningAmountThis; //Remove credits from this payout
  }
  void AddExperience(int amount) //Add experience to the player

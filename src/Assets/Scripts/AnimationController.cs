@@ -39,9 +39,9 @@ public class AnimationController : MonoBehaviour
 		gameObject.SetActive(false);
 		
 		//shift the card history and put the current card first
-		placed[3].sprite=placed[2].GetComponent<SpriteRenderer>().sprite;
-		placed[2].sprite=placed[1].GetComponent<SpriteRenderer>().sprite;
-		placed[1].sprite=placed[0].GetComponent<SpriteRenderer>().sprite;
+		placed[3].sprite=placed[2].sprite;
+		placed[2].sprite=placed[1].sprite;
+		placed[1].sprite=placed[0].sprite;
 		placed[0].sprite=gameObject.GetComponent<SpriteRenderer>().sprite;
 		
 		

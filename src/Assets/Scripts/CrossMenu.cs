@@ -16,7 +16,7 @@ public class CrossMenu : MonoBehaviour
 	}
 	
 	public virtual void  Clicked (){
-		transform.parent.transform.parent.gameObject.SetActive(false);
+		transform.parent.parent.gameObject.SetActive(false);
 	}
 	
 	
