@@ -105,7 +105,6 @@ private bool touching = false;
  {
 	 if(prevIconCount != iconsPerReel) GenerateNewReels(); //Check for the amound of icons per reel for updates
 	 if(generatingLine) { GenerateNewLine(); } //Generate lines
-	 bool eg = true;
 	if(autoSpinActive && !spinning)
 	{
 		autoSpinTimer += Time.deltaTime;
@@ -127,9 +126,8 @@ private bool touching = false;
 	{
 		if(g.color.a != fadeValue)
 		{
-			var tempAlpha = Mathf.MoveTowards(g.color.a, fadeValue, Time.deltaTime);
 			var tempColor = g.color;
-			tempColor.a = tempAlpha;
+			tempColor.a = Mathf.MoveTowards(g.color.a, fadeValue, Time.deltaTime);
 			g.color = tempColor;
 		}
 	} //Fade objects when not in bonus.
@@ -152,7 +150,7 @@ private bool touching = false;
 	 if(displayWinningEffects)
 	{
 		if(userData.fluxCoins != userData.coins&&coinShower.enableEmission==false) coinShower.enableEmission = true;
-		if(userData.fluxCoins == userData.coins && coinShower.enableEmission == eg) coinShower.enableEmission = false;
+		if(userData.fluxCoins == userData.coins && coinShower.enableEmission == true) coinShower.enableEmission = false;
 		effectsTimer += Time.deltaTime;
 		foreach(LineInfo i in linesInfo.lineInfo)
 		{
@@ -234,8 +232,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
  }
  void UpdateTotalBet(TextMesh text) //Update text object with total bet
  { 
-	 int multiple = betAmounts[currentBet];  
-	 text.text = multiple.ToString(); 
+	 text.text = betAmounts[currentBet].ToString(); 
  }
  void DarkenButtons() { foreach(ButtonInfo i in buttonInfo) { if(i.functionType != ButtonInfo.FunctionType.PayTable && i.functionType != ButtonInfo.FunctionType.Lobby && i.functionType != ButtonInfo.FunctionType.Settings && i.sprite != null && i.sprite.GetComponent<SpriteRenderer>().material.color != Color.gray) i.sprite.GetComponent<SpriteRenderer>().material.color = Color.gray; } } //Turn sprites gray, visually representing disabled buttons
  void LightenButtons() { foreach(ButtonInfo i in buttonInfo) if(i.sprite != null && i.sprite.GetComponent<SpriteRenderer>().material.color != Color.white) i.sprite.GetComponent<SpriteRenderer>().material.color = Color.white; } //Turn sprites white, visually representing enabled buttons
@@ -326,7 +323,6 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
  }
  void Spin(int Deduction) //The slot controller call for a spin
  {
-	 var particlesAmount = 0;
 	 foreach(GameObject i in particle) i.SetActive(false);
 	 foreach(GameObject i in winner) i.SetActive(false);
 	 if(!spinning && !inBonusGame && !scatterSpinning && userData && !inApp.activeInHierarchy ) //Do the following if not spinning and have enough credits
@@ -334,7 +330,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 	 	if(Deduction <= userData.coins) {
 			gemsShower.Play();
 		 	effectsTimer = 0;
-		 	totalPayout = (int)(float)particlesAmount;
+		 	totalPayout = 0;
 		 	displayWinningEffects = false;
 		 	coinShower.enableEmission = false;
 			DarkenButtons(); 
@@ -388,7 +384,7 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
  {
 	tempBonusState = 0;
 	foreach(LineInfo i in linesInfo.lineInfo) { i.lineParent.SetActive(false); i.winningValue = 0; i.winner = false; };
-	int scattersCount = new int();
+	int scattersCount = 0;
 	for(int i = 0; i < faceIcons.Length; i++) 
 	{
 		if(iconInfo[faceIcons[i]].iconType == IconInfo.IconType.Scatter) scattersCount++;
@@ -397,14 +393,13 @@ public IEnumerator CheckForAnimatedIcons(int r, int s)
 			if(scattersCount >= 3) 
 			{
 				
-				int extScat = scattersCount-2;
-				tempScatter = scattersCount*extScat;
+				tempScatter = scattersCount*(scattersCount-2);
 			}
 		}
 	}
 	for(int i = 0; i < lineCount; i++) //Check how many lines the player has bet on
 	{
-		int bonusIconsInLine = new int();
+		int bonusIconsInLine = 0;
 		for(int j = 0; j < 5; j++) //Check all reels
 		{
 			if(iconInfo[faceIcons[linesInfo.lineInfo[i].lineNumbers[j]]].iconType == IconInfo.IconType.Bonus) bonusIconsInLine++;
@@ -855,12 +850,10 @@ public void IncreaseLines() //Increase amount of lines
 	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition + new Vector3(0.5f,0,-0.5f));
 	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[0]]);
 	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
-	Transform previousTransform = null;
-	previousTransform = linesInfo.lineInfo[ID].lineParent.transform;
+	Transform previousTransform = linesInfo.lineInfo[ID].lineParent.transform;
 	for(int j = 0; j < 5; j++)
 	{
-		Transform tempTransform = null;
-		tempTransform = linesInfo.lineInfo[ID].lineParent.transform.GetChild(j);
+		Transform tempTransform = linesInfo.lineInfo[ID].lineParent.transform.GetChild(j);
 		tempTransform.GetComponent<Renderer>().material = previousTransform.gameObject.GetComponent<Renderer>().sharedMaterial;
 		 tempTransform.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]]);
 		 tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
@@ -882,12 +875,10 @@ public void IncreaseLines() //Increase amount of lines
 	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition - new Vector3(0.5f,0,0.5f));
 	 linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[4]]);
 	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
-	Transform previousTransform = null;
-	previousTransform = linesInfo.lineInfo[ID].lineParent.transform;
+	Transform previousTransform = linesInfo.lineInfo[ID].lineParent.transform;
 	for(int j = 4; j > -1; j--)
 	{
-		Transform tempTransform = null;
-		tempTransform = linesInfo.lineInfo[ID].lineParent.transform.GetChild(j);
+		Transform tempTransform = linesInfo.lineInfo[ID].lineParent.transform.GetChild(j);
 		tempTransform.GetComponent<Renderer>().sharedMaterial = previousTransform.GetComponent<Renderer>().sharedMaterial;
 		 tempTransform.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[j]]);
 		 tempTransform.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
@@ -934,7 +925,7 @@ public void IncreaseLines() //Increase amount of lines
 			 //Check if there are any icons in the icon info struct
 			 if(iconInfo.Length > 0) 
 			 {
-				 int pickIcon = new int();
+				 int pickIcon = 0;
 				 while(true) //Pick a random icon
 				 {
 					 pickIcon = UnityEngine.Random.Range(0,iconInfo.Length);
@@ -948,8 +939,7 @@ public void IncreaseLines() //Increase amount of lines
 				 {
 					 if(j < 3)
 					{
-						int k = (2-j);
-						reelInfo[i].slotOrder[j].ID = prevFaceIcons[i*3+k];
+						reelInfo[i].slotOrder[j].ID = prevFaceIcons[i*3+2-j];
 					}
 					else reelInfo[i].slotOrder[j].ID = pickIcon;
 
@@ -961,8 +951,7 @@ public void IncreaseLines() //Increase amount of lines
 			 sprite.transform.parent = reelInfo[i].reel.transform; //Parent icon sprite to it's corresponding reel
 		 }
 		 RepositionReel(i, -reelInfo[i].slotOrder[0].size.y); //Move reel down by one icon (so the spinner can spin top down without any sort of delay)
-		 int tempInt = iconsPerReel+mult-2;
-		 reelInfo[i].targetPosition = reelInfo[i].slotOrder[0].size.y * -tempInt; //Set the targeted height for each reel when stopping
+		 reelInfo[i].targetPosition = reelInfo[i].slotOrder[0].size.y * -(iconsPerReel+mult-2); //Set the targeted height for each reel when stopping
 	 }
 	 prevIconCount = iconsPerReel; //Store amount of icons per reel
  }
@@ -990,8 +979,7 @@ public void IncreaseLines() //Increase amount of lines
  }
 	public void Delayed()
 	{
-		var prevWinner = winner.Length-1;
-		winner[prevWinner].SetActive(true);
+		winner[winner.Length-1].SetActive(true);
 	}
  public void AddCoins(int amount, bool increment) //Add credits to player count
  {
@@ -1040,11 +1028,10 @@ public void IncreaseLines() //Increase amount of lines
 		Vector2 localPos = new Vector2(screenPos.x, Screen.height-screenPos.y);
 		GUI.color = linesInfo.lineInfo[i].thisColor;
 		GUI.DrawTexture(new Rect(localPos.x-linesInfo.lineBoxSize.x/2, localPos.y-linesInfo.lineBoxSize.y/2, linesInfo.lineBoxSize.x, linesInfo.lineBoxSize.y), linesInfo.lineBlock);
-		int tempInt = i+1;
 		GUI.color = Color.black;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.label.fontSize = (int)linesInfo.lineNumberSize;
-		GUI.Label(new Rect(localPos.x-25, localPos.y-25, 50, 50), tempInt.ToString());
+		GUI.Label(new Rect(localPos.x-25, localPos.y-25, 50, 50), (i+1).ToString());
 		GUI.skin.label.fontSize = 0;
 	}
 	if(inBonusGame)

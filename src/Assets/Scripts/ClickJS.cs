@@ -20,11 +20,8 @@ public class ClickJS : MonoBehaviour
 		return (percent/100f)*Screen.width;
 	}
 	
-	[System.NonSerialized]
-	private static Vector2 vector2D_getPositonVector2;
-	
 	public static bool  isTouched (){
-		return (Input.touchCount==1) ? true : false;
+		return Input.touchCount==1;
 	}
 	
 	public static Vector2 getPositionVector2(Camera camera)
@@ -32,13 +29,11 @@ public class ClickJS : MonoBehaviour
 		if(Input.touchCount==1)
 		{
 			
-			Vector3 temp_vector3 = camera.ScreenToWorldPoint(Input.mousePosition) ;
-			Vector2 temp_vector2 = new Vector2(temp_vector3.x,temp_vector3.y);
-			return temp_vector2;
+			return camera.ScreenToWorldPoint(Input.mousePosition);
 		}
 		
 		
-		return vector2D_getPositonVector2;
+		return Vector2.zero;
 		
 	}
 	
@@ -85,18 +80,14 @@ public class ClickJS : MonoBehaviour
 	
 	public static bool isClicked_2D(Collider2D collider2D, Camera camera)
 	{
-		bool temp;
-		
-		temp=false;
+		bool temp=false;
 		
 		if(Input.touchCount==1)
 		{
 			if(Input.GetTouch(0).phase == TouchPhase.Began )
 			{
 				
-				Vector3 temp_vector3_ = camera.ScreenToWorldPoint(Input.GetTouch(0).position) ;
-				Vector2 temp_vector2_ = new Vector2(temp_vector3_.x,temp_vector3_.y);
-				if(collider2D==Physics2D.OverlapPoint(temp_vector2_ )){
+				if(collider2D==Physics2D.OverlapPoint(camera.ScreenToWorldPoint(Input.GetTouch(0).position))){
 					temp=true;
 				}
 				else
