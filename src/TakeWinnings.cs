@@ -38,10 +38,6 @@ public class  TakeWinnings : MonoBehaviour
 		}
 	}
 	
-	public TakeWinnings() : base()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		CallInStart();

@@ -50,10 +50,6 @@ public class  UserData : MonoBehaviour
 
 	public SpriteRenderer expBar;
 	
-	public UserData()
-	{
-	}
-	
 	public virtual void Awake()
 	{
 		levelNewText.GetComponent<MeshRenderer>().sortingLayerName = "Default";

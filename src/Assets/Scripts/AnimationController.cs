@@ -60,7 +60,4 @@ public class AnimationController : MonoBehaviour
 			takeWinnings.CallInStart();
 		}
 	}
-	
-
-	public virtual void  Main (){}
 }

@@ -5,6 +5,4 @@ public class BonusObjectValue : MonoBehaviour
 {
 	public float Value;
 	public bool displayValue;
-	
-	public virtual void  Main (){}
 }

@@ -100,7 +100,4 @@ public class ClickJS : MonoBehaviour
 		
 		
 	}
-	
-	
-	public virtual void  Main (){}
 }

@@ -18,7 +18,4 @@ public class CrossMenu : MonoBehaviour
 	public virtual void  Clicked (){
 		transform.parent.parent.gameObject.SetActive(false);
 	}
-	
-	
-	public virtual void  Main (){}
 }

@@ -13,7 +13,4 @@ public class DelayDestroy : MonoBehaviour
 	public virtual void  CallItHere (){
 		gameObject.SetActive(false);
 	}
-	
-	
-	public virtual void  Main (){}
 }
