@@ -120,8 +120,8 @@ public static class Scenes
 			play.locked = Obj("Lock" + i, tile.transform.position.x, 0, -0.5f, tile);
 			Art(play.locked, "Lock");
 			play.glow = Obj("Glow" + i, tile.transform.position.x, 0, 0.5f, tile, false).AddComponent<ParticleSystem>();
-			play.transaction1 = curtains[0];
-			play.transaction2 = curtains[1];
+			play.transition1 = curtains[0];
+			play.transition2 = curtains[1];
 		}
 		Obj("LobbyGlow", 0, 3, 2).AddComponent<ParticleSystem>().gameObject.AddComponent<FadeInFadeOut>();
 

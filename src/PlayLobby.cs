@@ -26,9 +26,9 @@ public class  PlayLobby : MonoBehaviour
 	
 	public bool megaBet;
 	
-	public Animator transaction1;
+	public Animator transition1;
 	
-	public Animator transaction2;
+	public Animator transition2;
 	
 	public PlayLobby()
 	{
@@ -91,8 +91,8 @@ public class  PlayLobby : MonoBehaviour
 				if (GetComponent<Collider2D>() && ClickJS.isClicked_2D(GetComponent<Collider2D>(), Camera.main) && !menuScreen.activeInHierarchy && !inAppDialog.activeInHierarchy)
 				{
 					Camera.main.GetComponent<Lobby>().enabled = false;
-					transaction1.SetTrigger("Move");
-					transaction2.SetTrigger("Move");
+					transition1.SetTrigger("Move");
+					transition2.SetTrigger("Move");
 					GetComponent<Animator>().SetTrigger("Clicked");
 				}
 			}

@@ -57,7 +57,7 @@ private int prevIconCount = 0; //Previous spinner icon amount
 private int scattersLeft;
 private int bonusWinnings;
 [HideInInspector]  public bool spinning; //Is the spinner spinning?
-private int lineCount; //Amount of lines curUserrently selected
+private int lineCount; //Amount of lines currently selected
 private int[] prevFaceIcons; //Store the initial face icons on each reel (before changing them when the reels are spinning)
 private int[] faceIcons; //Store the face icons on each reel
 private int[] faceSprites; //Store the face icons on each reel
