@@ -51,13 +51,13 @@ public class AnimationController : MonoBehaviour
 			loseSound.SetActive(true);
 			vegasSlots.UpdateText();
 			megaBetScreen.SetActive(false);
-			takeWinnings.CallInStart();
 			
 		}
 		else // we won
 		{
 			winSound.SetActive(true);
-			takeWinnings.CallInStart();
 		}
+		//hide a new card, won or lost
+		takeWinnings.CallInStart();
 	}
 }
