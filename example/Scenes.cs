@@ -213,7 +213,7 @@ public static class Scenes
 			Icon("Bar", IconInfo.IconType.Normal, IconInfo.Frequency.Rare, 100, 500, 1500, 5000),
 			Icon("Wild", IconInfo.IconType.Wild, IconInfo.Frequency.Rare, 0, 1000, 2500, 10000),
 			Icon("Bonus", IconInfo.IconType.Bonus, IconInfo.Frequency.Common),
-			Icon("Scatter", IconInfo.IconType.Scatter, IconInfo.Frequency.Common),
+			Icon("Scatter", IconInfo.IconType.Scatter, IconInfo.Frequency.Rare),
 		};
 		slots.audioInfo = new[] { "Spin", "ReelStop", "FreeSpins", "BonusWord", "BonusStart", "BonusMusic", "Pick", "BonusEnd" }
 			.Select(n => new AudioInfo { clipName = n, audioVolume = 1, audioClip = new AudioClip { name = n } }).ToArray();

@@ -129,6 +129,14 @@ public class MachineTests : Game
 		Do("tap TakeWinnings", "wait 3.1");
 		Assert.Equal(coins + win, User.coins);
 		Assert.True(Slots.spinning);
+		// Free spins run out; then Spin answers again and takes the bet.
+		for (int i = 0; i < 600 && Shown("FreeSpins"); i++) Commands.Wait(1);
+		Assert.False(Shown("FreeSpins") || Shown("BonusInfo"));
+		WaitForStop();
+		coins = User.coins;
+		Do("tap Spin");
+		Assert.True(Slots.spinning);
+		Assert.Equal(coins - 100, User.coins);
 	}
 
 	[Fact]
